@@ -14,22 +14,17 @@ public class PlayerSteering : MonoBehaviour {
 	void Update () {
 		if (Input.GetKey ("a"))
 		{
-			// The key limits stop motion once x reaches plus or minus 2.3, after which neither key
-			// moves it again.
-			if(transform.position.x< 2.3f ){
+			// a moves while x is above -2.3, d while it is below 2.3.
 				if(transform.position.x>-2.3f){
 					transform.Translate (-Vector3.right * speed* Time.deltaTime);
 				}
 				
-			}
 			
 		}
 		if (Input.GetKey ("d"))
 		{
 			if(transform.position.x< 2.3f ){
-				if(transform.position.x>-2.3f){
 					transform.Translate (Vector3.right * speed* Time.deltaTime);
-				}
 				
 			}
 			

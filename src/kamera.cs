@@ -27,21 +27,16 @@ public class kamera : MonoBehaviour {
 	void LateUpdate () {
 		if (Input.GetKey ("a"))
 		{
-			// Both keys share one window: once x reaches 2.3 or -2.3 neither key moves it again,
-			// so an overshoot past either edge stays stuck there.
-			if(transform.position.x< 2.3f ){
+			// a moves while x is above -2.3, d while it is below 2.3.
 				if(transform.position.x>-2.3f){
 				transform.Translate (- Vector3.right * speed* Time.deltaTime);
 				}
-			}
 		
 		}
 		if (Input.GetKey ("d"))
 		{
 			if(transform.position.x< 2.3f ){
-				if(transform.position.x>-2.3f){
 				transform.Translate (Vector3.right * speed* Time.deltaTime);
-				}
 				
 			}
 			

@@ -43,10 +43,10 @@ public class shooting : MonoBehaviour {
 	void Update(){
 		// Speed flips sign at each end so the bar climbs and falls between 0 and 1; at 0.5 a full
 		// sweep takes two seconds.
+		// While a ball is in flight the bar stands still.
+		if(!getir.GetAttimi())
 		barDisplay += speed * Time.deltaTime;
 		
-		// While a ball is in flight the bar is not clamped or turned, so it may run past 0 or 1
-		// and change the throw force once reset.
 		if(barDisplay>=1 && !getir.GetAttimi()){
 			
 			eksi=0;

@@ -30,12 +30,24 @@ public class LaneTests {
 	}
 
 	[Fact]
+	public void SteeringPastTheLaneEdgeStillTurnsBack() {
+		Assert.StartsWith("aim 2.32 | camera 2.34", Run("hold d 1.5"));
+		Assert.StartsWith("aim 0.82 | camera 0.84", Run("hold a 0.5"));
+	}
+
+	[Fact]
 	public void PowerBarClimbsTurnsAndFalls() {
 		Assert.EndsWith("bar none", Run("wait 0"));
 		Assert.EndsWith("bar 20,70 20x30", Run("wait 1"));
 		Assert.EndsWith("bar 20,40 20x60", Run("wait 1"));
 		Assert.EndsWith("bar 20,69 20x31", Run("wait 1"));
 		Assert.EndsWith("bar 20,86 20x14", Run("wait 1.5"));
+	}
+
+	[Fact]
+	public void PowerBarStandsStillWhileABallIsOut() {
+		Assert.EndsWith("bar 20,69 20x31", Run("wait 1", "hold space 0.02", "wait 1"));
+		Assert.EndsWith("bar 20,54 20x46", Run("hit top(Clone) laneEnd", "wait 0.5"));
 	}
 
 	[Fact]
