@@ -61,8 +61,8 @@ public static class Program {
 
 	static string Status() {
 		var ball = GameObject.Find("top(Clone)");
-		var bar = GUI.drawn.Where(d => d.texture == barFull && d.shown.width * d.shown.height > 0).Select(d => d.shown)
-			.Select(r => $"{r.x:F0},{r.y:F0} {r.width:F0}x{r.height:F0}").FirstOrDefault() ?? "none";
+		var bar = GUI.drawn.Where(d => d.texture == barFull && d.shown.width * d.shown.height > 0)
+			.Select(d => $"{d.shown.x:F0},{d.shown.y:F0} {d.shown.width:F0}x{d.shown.height:F0}").FirstOrDefault() ?? "none";
 		return $"aim {aim.transform.position.x:F2} | camera {Show(cam.transform.position)} | ball {(ball == null ? "none" : Show(ball.transform.position))}"
 			+ $" | pins {Engine.scene.Count(g => Regex.IsMatch(g.name, "^lavuk[0-9]+$"))}"
 			+ $" | board {GameObject.Find("scoreBoard").GetComponent<GUIText>().text} | bar {bar}";
