@@ -24,10 +24,20 @@ public class secondBall : MonoBehaviour {
 				bool tumLavuklar=getir.Getl1()&&getir.Getl2()&&getir.Getl3()&&getir.Getl4()&&getir.Getl5()&&getir.Getl6()&&getir.Getl7()&&getir.Getl8()&&getir.Getl9()&&getir.Getl10();
 								
 				// All ten flags set with no ball in flight spawns a new rack instead of ending the
-				// throw.
+				// throw, and clears the flags so that its pins score and one rack comes.
 				if(tumLavuklar&&!getir.GetAttimi()){
 
 			Instantiate(lavuklar, lavukVerici.position, lavukVerici.rotation);
+			getir.Setl1(false);
+			getir.Setl2(false);
+			getir.Setl3(false);
+			getir.Setl4(false);
+			getir.Setl5(false);
+			getir.Setl6(false);
+			getir.Setl7(false);
+			getir.Setl8(false);
+			getir.Setl9(false);
+			getir.Setl10(false);
 
 		}
 		else
@@ -45,7 +55,7 @@ public class secondBall : MonoBehaviour {
 
 			}
 		}
-		else{
+		else if(collision.gameObject.tag=="ball"){
 			// After the second throw the rack is replaced and all pin flags cleared, so the next
 			// frame scores from zero knocked pins; the running score is kept.
 			getir.SetAttimi(false);

@@ -85,6 +85,7 @@ public class LaneTests {
 		Assert.StartsWith("aim 0.10 | camera 0.00 10.00 -230.00 | ball none | pins 9 | board 1", Run("hit top(Clone) laneEnd"));
 		Assert.EndsWith("2. top hazır!" + Environment.NewLine, log.ToString());
 		Run("hold a 0.5", "hold space 0.02", "hit top(Clone) lavuk2");
+		Assert.Contains("ball -1.40", Run("hit lavuk3 laneEnd"));
 		Assert.StartsWith("aim 0.10 | camera 0.00 10.00 -230.00 | ball none | pins 10 | board 2", Run("hit top(Clone) laneEnd"));
 		Run("hold space 0.02", "hit top(Clone) lavuk1");
 		Assert.Equal(3, getir.GetScore());
@@ -94,7 +95,9 @@ public class LaneTests {
 	public void AllTenPinsDownWithNoBallOutBringsANewRack() {
 		Run("hold space 0.02");
 		for (int n = 1; n <= 10; n++) Run("hit top(Clone) lavuk" + n);
-		Assert.Contains("pins 10", Run("hit top(Clone) laneEnd", "hit lavuk1 laneEnd", "wait 2"));
+		Assert.Contains("pins 10", Run("hit top(Clone) laneEnd", "hit lavuk1 laneEnd", "wait 2", "hit lavuk2 laneEnd"));
+		Run("hold space 0.02", "hit top(Clone) lavuk1");
+		Assert.Equal(11, getir.GetScore());
 	}
 
 	[Fact]
