@@ -66,7 +66,7 @@ public class shooting : MonoBehaviour {
 			int number=getir.GetShot()+1;
 			
 				getir.SetShot(number);
-			Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation) as Rigidbody;
+			Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation);
 				// Force runs from 7000 at an empty bar to 9000 at a full one.
 				clone.AddForce(muzzle.forward*(2000*barDisplay+7000));
 
@@ -100,7 +100,7 @@ public class shooting : MonoBehaviour {
 							int number=getir.GetShot()+1;
 							
 							getir.SetShot(number);
-							Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation) as Rigidbody;
+							Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation);
 							clone.AddForce(muzzle.forward*(2000*barDisplay+7000));
 							// A sideways part of the swipe adds a fixed 50 push in its direction.
 							clone.AddForce(muzzle.right*swipeValueH*50);

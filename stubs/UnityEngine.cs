@@ -15,14 +15,14 @@ namespace UnityEngine {
 		public override bool Equals(object o) => base.Equals(o);
 		public override int GetHashCode() => base.GetHashCode();
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			var go = original as GameObject ?? ((Component)original).gameObject;
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
+			var go = original as GameObject ?? (original as Component).gameObject;
 			var clone = Clone(go);
 			clone.name = go.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			Engine.scene.AddRange(clone.Tree());
-			return original is GameObject ? clone : clone.components[go.components.IndexOf((Component)original)];
+			return (T)(original is GameObject ? clone : (Object)clone.components[go.components.IndexOf(original as Component)]);
 		}
 
 		static GameObject Clone(GameObject go) {
