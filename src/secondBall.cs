@@ -47,11 +47,9 @@ public class secondBall : MonoBehaviour {
 			Destroy(GameObject.Find("top(Clone)"));
 			getir.SetyeniOyun(true);
 				Debug.Log("2. top hazır!");
-				Vector3 position = new Vector3 (0, 10, -230);
-				kamera.transform.position=position;
+				kamera.transform.position=new Vector3 (0, 10, -230);
 				
-				position = new Vector3(0.1f, 3.2f, -180.6f);
-				yonVerici.transform.position=position;
+				yonVerici.transform.position=new Vector3(0.1f, 3.2f, -180.6f);
 
 			}
 		}
@@ -63,11 +61,9 @@ public class secondBall : MonoBehaviour {
 			Destroy(GameObject.Find("lavuklar(Clone)"));
 			Destroy(GameObject.Find("top(Clone)"));
 			Instantiate(lavuklar, lavukVerici.position, lavukVerici.rotation);
-			Vector3 position = new Vector3 (0, 10, -230);
-			kamera.transform.position=position;
+			kamera.transform.position=new Vector3 (0, 10, -230);
 			
-			position = new Vector3(0.1f, 3.2f, -180.6f);
-			yonVerici.transform.position=position;
+			yonVerici.transform.position=new Vector3(0.1f, 3.2f, -180.6f);
 			getir.Setl1(false);
 			getir.Setl2(false);
 			getir.Setl3(false);

@@ -63,9 +63,7 @@ public class shooting : MonoBehaviour {
 
 		if (Input.GetKey (atis) && !getir.GetAttimi()) {
 			getir.SetAttimi(true);
-			int number=getir.GetShot()+1;
-			
-				getir.SetShot(number);
+			getir.SetShot(getir.GetShot()+1);
 			Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation);
 				// Force runs from 7000 at an empty bar to 9000 at a full one.
 				clone.AddForce(muzzle.forward*(2000*barDisplay+7000));
@@ -97,9 +95,7 @@ public class shooting : MonoBehaviour {
 						if(swipeValueV > 0.2f && !getir.GetAttimi())
 						{
 							getir.SetAttimi(true);
-							int number=getir.GetShot()+1;
-							
-							getir.SetShot(number);
+							getir.SetShot(getir.GetShot()+1);
 							Rigidbody clone = Instantiate(top, muzzle.position, muzzle.rotation);
 							clone.AddForce(muzzle.forward*(2000*barDisplay+7000));
 							// A sideways part of the swipe adds a fixed 50 push in its direction.
